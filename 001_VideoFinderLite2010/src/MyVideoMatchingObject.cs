@@ -4,10 +4,10 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
-using Peldador.TransApplet80.NeuralFilter80;
-using Peldador.TransApplet80.Results_1N80;
-using Peldador.TransApplet80.PictureBoxHelper;
-using Peldador.TransApplet80.HarrSegment;
+using Attrasoft.TransApplet80.NeuralFilter80;
+using Attrasoft.TransApplet80.Results_1N80;
+using Attrasoft.TransApplet80.PictureBoxHelper;
+using Attrasoft.TransApplet80.HarrSegment;
 
 namespace VideoFinderLite2010
 {

@@ -8,7 +8,6 @@ using Attrasoft.TransApplet80.Helper80;
 
 using Attrasoft.TransApplet80.HarrSegment;
 using Attrasoft.TransApplet80.PictureBoxHelper;
-using Microsoft.DirectX.AudioVideoPlayback;
 using Attrasoft.TransApplet80.VideoFinderInput80;
 
 namespace VideoFinderLite2010
