@@ -135,7 +135,7 @@ namespace VideoFinderLite2010
                             f.appendText(dir + "\n" + newName + "\n" + name + "\n");
                         }
 
-                        string url0 = f.softwareDir + "temp\\" + newName + ".jpg";
+                        string url0 = Path.Combine(f.softwareDir, "temp", newName + ".jpg");
 
                         if (bTemp != null)
                         {
