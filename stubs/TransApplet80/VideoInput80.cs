@@ -31,7 +31,7 @@ namespace Attrasoft.TransApplet80.VideoInput80
             {
                 s = new StreamReader(o).ReadToEnd().Trim();
             }
-            if (!float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out length)) length = 0;
+            float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out length);
         }
 
         public Bitmap getBitmap(float s)
