@@ -15,7 +15,7 @@ namespace VideoFinderLite2010
     class GUI
     {
         protected MainForm f;
-        internal string[] imageAbsoultePath;
+        internal string[] imageAbsolutePath;
 
         Attrasoft.TransApplet80.VideoFinderInput80.VideoFinderInput80 videoFinderInput80;
         Bitmap bMapKey;
@@ -72,9 +72,9 @@ namespace VideoFinderLite2010
                 if (f.folderBrowserDialog2.ShowDialog() != DialogResult.OK) return false;
                 string cDir = f.folderBrowserDialog2.SelectedPath;
                 f.textBox2.Text = cDir;
-                bool BB = searachSource2(cDir);
+                bool BB = searchSource2(cDir);
                 if (!BB) return false;
-                BB = diaplySourceImage();
+                BB = displaySourceImage();
                 return BB;
             }
             catch (Exception e)
@@ -89,9 +89,9 @@ namespace VideoFinderLite2010
             try
             {
                 f.textBox2.Text = cDir;
-                bool aaa = searachSource2(cDir);
+                bool aaa = searchSource2(cDir);
                 if (!aaa) return false;
-                aaa = diaplySourceImage();
+                aaa = displaySourceImage();
                 return aaa;
             }
             catch (Exception e)
@@ -103,17 +103,17 @@ namespace VideoFinderLite2010
         }
 
 
-        private bool searachSource2(string cDir)
+        private bool searchSource2(string cDir)
         {
             try
             {
-                imageAbsoultePath = videoFinderInput80.getSubDirList(cDir);
-                if (imageAbsoultePath == null)
+                imageAbsolutePath = videoFinderInput80.getSubDirList(cDir);
+                if (imageAbsolutePath == null)
                 {
                     f.appendText("Data Source fails!\n");
                     return false;
                 }
-                if (imageAbsoultePath.Length == 0)
+                if (imageAbsolutePath.Length == 0)
                 {
                     f.appendText("Data Source fails!\n");
                     return false;
@@ -146,7 +146,7 @@ namespace VideoFinderLite2010
                 f.textBox1.Text = cDir;
                 bool aaa = librarySource2(cDir);
                 if (!aaa) return false;
-                aaa = diaplyKeyImage();
+                aaa = displayKeyImage();
                 return aaa;
 
             }
@@ -164,7 +164,7 @@ namespace VideoFinderLite2010
                 f.textBox1.Text = cDir;
                 bool aaa = librarySource2(cDir);
                 if (!aaa) return false;
-                aaa = diaplyKeyImage();
+                aaa = displayKeyImage();
                 return aaa;
 
             }
@@ -214,7 +214,7 @@ namespace VideoFinderLite2010
             f.guiVideoKey.setVideoToImagesDir(dir);
         }
 
-        public bool diaplyKeyImage()
+        public bool displayKeyImage()
         {
             try
             {
@@ -264,7 +264,7 @@ namespace VideoFinderLite2010
             f.guiVideoSource.setVideoToImagesDir(dir);
         }
 
-        public bool diaplySourceImage()
+        public bool displaySourceImage()
         {
             try
             {
@@ -314,7 +314,7 @@ namespace VideoFinderLite2010
             f.guiVideoResults.setVideoToImagesDir(dir);
         }
 
-        public bool diaplyResultImage()
+        public bool displayResultImage()
         {
             try
             {

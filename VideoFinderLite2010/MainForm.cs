@@ -56,7 +56,7 @@ namespace VideoFinderLite2010
             guiResults.setInput(mainMenuToAPI_Object.script.results_1N);
             guiResults.setLists();
             if (!guiResults.Button_First(false)) return false;
-            return gui.diaplyResultImage();
+            return gui.displayResultImage();
         }
 
         private void buttonKey_Click(object sender, EventArgs e) { gui.Button_Key(); }
