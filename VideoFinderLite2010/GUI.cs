@@ -36,8 +36,7 @@ namespace VideoFinderLite2010
         {
             f.setStatus("Select Key", "");
             if (f.openFileDialog1.ShowDialog() != DialogResult.OK) return false;
-            string fileName = f.openFileDialog1.FileName;
-            return Button_Key(fileName);
+            return Button_Key(f.openFileDialog1.FileName);
         }
 
         public bool Button_Key(string fileName)
@@ -72,10 +71,8 @@ namespace VideoFinderLite2010
                 if (f.folderBrowserDialog2.ShowDialog() != DialogResult.OK) return false;
                 string cDir = f.folderBrowserDialog2.SelectedPath;
                 f.textBox2.Text = cDir;
-                bool BB = searchSource2(cDir);
-                if (!BB) return false;
-                BB = displaySourceImage();
-                return BB;
+                if (!searchSource2(cDir)) return false;
+                return displaySourceImage();
             }
             catch (Exception e)
             {
@@ -89,10 +86,8 @@ namespace VideoFinderLite2010
             try
             {
                 f.textBox2.Text = cDir;
-                bool aaa = searchSource2(cDir);
-                if (!aaa) return false;
-                aaa = displaySourceImage();
-                return aaa;
+                if (!searchSource2(cDir)) return false;
+                return displaySourceImage();
             }
             catch (Exception e)
             {
@@ -144,10 +139,8 @@ namespace VideoFinderLite2010
                 if (f.folderBrowserDialog1.ShowDialog() != DialogResult.OK) return false;
                 string cDir = f.folderBrowserDialog1.SelectedPath;
                 f.textBox1.Text = cDir;
-                bool aaa = librarySource2(cDir);
-                if (!aaa) return false;
-                aaa = displayKeyImage();
-                return aaa;
+                if (!librarySource2(cDir)) return false;
+                return displayKeyImage();
 
             }
             catch (Exception e)
@@ -162,10 +155,8 @@ namespace VideoFinderLite2010
             try
             {
                 f.textBox1.Text = cDir;
-                bool aaa = librarySource2(cDir);
-                if (!aaa) return false;
-                aaa = displayKeyImage();
-                return aaa;
+                if (!librarySource2(cDir)) return false;
+                return displayKeyImage();
 
             }
             catch (Exception e)
@@ -318,7 +309,7 @@ namespace VideoFinderLite2010
         {
             try
             {
-                string imageFile = ((Attrasoft.TransApplet80.VideoGUI.GUI_Key)f.guiResults).getCurrentImagePath();
+                string imageFile = f.guiResults.getCurrentImagePath();
 
                 freshVideoResults();
                 f.guiVideoResults.setVideoFile(imageFile);

@@ -127,7 +127,7 @@ namespace VideoFinderLite2010
                         string VideoName = f.guiVideoSource.getVideoFile();
                         string dir = f.mainMenuToAPI_Object.h70.getDirectory(VideoName);
                         string name = f.mainMenuToAPI_Object.h70.getFileName(VideoName);
-                        string ID = f.mainMenuToAPI_Object.h70.getIDFromFileName((string)name);
+                        string ID = f.mainMenuToAPI_Object.h70.getIDFromFileName(name);
                         string newName = ID + "_" + getIDNumber(k);
 
                         if (canPrint)
@@ -143,10 +143,7 @@ namespace VideoFinderLite2010
                             bTemp.Save(url0, ImageFormat.Jpeg);
 
                             // save the data to results
-                            bool result;
-                            result = addResults(newName, name, dir);
-
-                            if (result == false)
+                            if (!addResults(newName, name, dir))
                             {
                                 f.appendText("Adding Signature Fails!\n");
                                 return false;
